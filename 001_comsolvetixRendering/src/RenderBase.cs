@@ -88,9 +88,9 @@ namespace com.solvetix.Rendering
 			if(fileName == null)
 				return null;
 
-			fileName = "capTexture\\" + fileName;
+			fileName = "capTexture" + Path.DirectorySeparatorChar + fileName;
 			if(FilePath != null && FilePath.Trim().Length > 0)
-				fileName = FilePath + "\\" + fileName;
+				fileName = FilePath + Path.DirectorySeparatorChar + fileName;
 
 			return fileName;
 		}
@@ -101,12 +101,12 @@ namespace com.solvetix.Rendering
 		}
 		
 		/// <summary>
-		/// Maps transparency 0..100 to alpha 255..0, e.g. 40 gives (int)(2.55*60) = 153. Values
+		/// Maps transparency 0..100 to alpha 255..0, e.g. 40 gives (int)(255*60/100) = 153. Values
 		/// outside 0..100 give alpha outside 0..255.
 		/// </summary>
 		public static int GetAlpah(double transparency)			//Transparancy = 0.0 - 100.0
 		{
-			return (int)(2.55 * (100 - transparency));
+			return (int)(255 * (100 - transparency) / 100);
 		}
 		public static Color GetColor(int color, double transparency)
 		{
@@ -238,10 +238,7 @@ namespace com.solvetix.Rendering
 		/// </summary>
 		public bool RecreateVertexBuffer(Type type)
 		{
-			if(vertexBuffer == null)
-				return true;
-
-			if(PNsList.TotalCount != vbTotalCount || type != vbType)
+			if(vertexBuffer == null || PNsList.TotalCount != vbTotalCount || type != vbType)
 			{
 				vbTotalCount = PNsList.TotalCount;
 				vbType = type;

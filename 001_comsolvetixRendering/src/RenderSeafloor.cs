@@ -29,7 +29,7 @@ namespace com.solvetix.Rendering
 		{
 			bool lgt = device.RenderState.Lighting;
 			// The seabed is always drawn unlit, overriding the lighting field set in AddPanels.
-			device.RenderState.Lighting = false;
+			lighting = false;
 			
 			base.SetDuringRendering(device);
 

@@ -504,10 +504,10 @@ namespace com.solvetix.UtilG
 
 		public static string GetParentDirectory ( string directoryPath )
 		{
-			// Only backslashes count as separators; a path using forward slashes alone gives null,
-			// which ends the GetValidFolder loop.
-			if ( directoryPath.LastIndexOf("\\") >= 0 )
-				directoryPath = directoryPath.Substring (0, directoryPath.LastIndexOf("\\"));
+			// Backslashes and forward slashes both count as separators; a path with neither gives
+			// null, which ends the GetValidFolder loop.
+			if ( directoryPath.LastIndexOfAny(new char[] {'\\', '/'}) >= 0 )
+				directoryPath = directoryPath.Substring (0, directoryPath.LastIndexOfAny(new char[] {'\\', '/'}));
 			else
 				directoryPath = null;
 			return directoryPath;
