@@ -355,11 +355,11 @@ namespace com.solvetix.UtilG
 			int
 				index = fileFullName.LastIndexOf("\\");
 			int
-				index2 = fileFullName.LastIndexOf("//");
-			// A "//" found later than the last backslash wins; adding 1 moves the index onto the
-			// second slash so callers taking index + 1 start after the whole pair.
+				index2 = fileFullName.LastIndexOf("/");
+			// A "/" found later than the last backslash wins, so forward-slash paths split too; in
+			// a "//" pair it is the second slash, so callers taking index + 1 start after the pair.
 			if ( index < index2 )
-				index = index2 + 1;
+				index = index2;
 			return index;
 		}
 
