@@ -12,13 +12,6 @@ namespace com.solvetix.Tests
 {
 	public class FileUtilTests
 	{
-		static string NewFolder()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "cap" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			return dir;
-		}
-
 		static string Write(string dir, string name, string text)
 		{
 			string file = Path.Combine(dir, name);
@@ -39,7 +32,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void Checks()
 		{
-			string d = NewFolder();
+			string d = Temp.NewFolder();
 			string inp = Write(d, "in.txt", ""), outp = d + "/out.txt";
 			Assert.True(FileUtil.NeedToRegenerateOutfile(inp, outp));
 			Write(d, "out.txt", "");
@@ -90,7 +83,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void PathsOnDisk()
 		{
-			string d = NewFolder();
+			string d = Temp.NewFolder();
 			string a = Write(d, "a.txt", ""), b = Write(d, "b.txt", "");
 			Assert.Equal(d, FileUtil.GetValidFolder(d + "/no/such"));
 			Assert.Equal(a, FileUtil.GetValidFileOrFolderName(a));
@@ -109,7 +102,7 @@ namespace com.solvetix.Tests
 			Assert.Equal("p2.cap", FileUtil.GetNewProjectName("p.cap", d));
 
 			// With two subfolders the previous of either is the other; with one, the name itself.
-			string e = NewFolder();
+			string e = Temp.NewFolder();
 			Directory.CreateDirectory(e + "/x");
 			Assert.Equal(e + "/x", FileUtil.GetPreviousFolder(e + "/x"));
 			Directory.CreateDirectory(e + "/y");
@@ -145,7 +138,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void Copying()
 		{
-			string src = NewFolder(), dst = NewFolder();
+			string src = Temp.NewFolder(), dst = Temp.NewFolder();
 			Write(src, "a.txt", "A");
 			Write(src, "b.txt", "B");
 			Directory.CreateDirectory(src + "/sub/deep");
@@ -171,10 +164,10 @@ namespace com.solvetix.Tests
 			Assert.True(FileUtil.CopyFileWithWarnging(src, dst, "a.txt", ref mode));
 			Assert.Equal("A", File.ReadAllText(dst + "/a.txt"));
 
-			string whole = NewFolder() + "/copy";
+			string whole = Temp.NewFolder() + "/copy";
 			FileUtil.CopyDirectory(src, whole);
 			Assert.Equal("C", File.ReadAllText(whole + "/sub/deep/c.txt"));
-			string part = NewFolder();
+			string part = Temp.NewFolder();
 			FileUtil.CopySubdirectory(src, part, "sub");
 			FileUtil.CopySubdirectory(src, part, "none");
 			Assert.Equal("C", File.ReadAllText(part + "/sub/deep/c.txt"));
@@ -184,7 +177,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void DeletingAndMoving()
 		{
-			string d = NewFolder();
+			string d = Temp.NewFolder();
 			FileUtil.DeleteAll(new[] { Write(d, "a", ""), Write(d, "b", "") });
 			FileUtil.DeleteAll(new ArrayList { Write(d, "c", "") });
 			FileUtil.DeleteFiles(new[] { Write(d, "e", ""), d + "/none" });
@@ -259,7 +252,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void ReadingFiles()
 		{
-			string d = NewFolder();
+			string d = Temp.NewFolder();
 			string f = Write(d, "data.txt", "// title\n1 2 3 4\n\n5 6 // seven\n8\n");
 			ArrayList lines = FileUtil.ReadLinesEachInStrings(f);
 			Assert.Equal(new[] { "1", "2", "3", "4" }, lines[0]);
@@ -296,7 +289,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void Writing()
 		{
-			string d = NewFolder();
+			string d = Temp.NewFolder();
 			ArrayList rows = new ArrayList { new[] { "a", null, "b" }, null };
 			Assert.True(FileUtil.WriteAlways(d + "/t.txt", rows, new[] { "h1", "", "h2" }, "Title"));
 			Assert.Equal("Title\nh1  h2 \na  b \n\n", File.ReadAllText(d + "/t.txt").Replace("\r", ""));
@@ -339,7 +332,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void ViewingStartsTheConfiguredPrograms()
 		{
-			string d = NewFolder();
+			string d = Temp.NewFolder();
 			string file = Write(d, "my file.txt", "");
 			string editor = Write(d, "editor.sh", "#!/bin/sh\necho \"$1\" > \"$0.out\"\n");
 			string viewer = Write(d, "viewer.sh", "#!/bin/sh\necho \"$1\" > \"$0.out\"\n");
@@ -373,7 +366,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void Time()
 		{
-			string d = NewFolder();
+			string d = Temp.NewFolder();
 			string f = Write(d, "f", "");
 			Assert.False(FileUtil.IsFileLaterThanNow(f));
 			File.SetLastWriteTime(f, DateTime.Now.AddMinutes(5));

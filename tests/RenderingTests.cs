@@ -15,17 +15,10 @@ namespace com.solvetix.Tests
 {
 	public class RenderingTests
 	{
-		static string NewFolder()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "cap" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			return dir;
-		}
-
 		/// <summary>A project folder whose capTexture/seafloor.jpg is a 4 x 2 image of one colour.</summary>
 		static string ProjectWithTexture(Color color)
 		{
-			string dir = NewFolder();
+			string dir = Temp.NewFolder();
 			Directory.CreateDirectory(Path.Combine(dir, "capTexture"));
 			using (Bitmap bm = new Bitmap(4, 2))
 			{
@@ -55,11 +48,11 @@ namespace com.solvetix.Tests
 				FileUtil.CopyDirectory("capTexture", exeTextures);
 			try
 			{
-				string dir = NewFolder();
+				string dir = Temp.NewFolder();
 				new RenderSeafloor(dir);
 				Assert.Equal(File.ReadAllBytes(exeTextures + "/seafloor.jpg"), File.ReadAllBytes(dir + "/capTexture/seafloor.jpg"));
 				// An image of another extension already there is kept and nothing is copied.
-				string other = NewFolder();
+				string other = Temp.NewFolder();
 				Directory.CreateDirectory(other + "/capTexture");
 				File.WriteAllText(other + "/capTexture/seafloor.png", "");
 				new RenderSeafloor(other);
@@ -237,7 +230,7 @@ namespace com.solvetix.Tests
 		[Fact]
 		public void RenderUtilSavesTheBackBufferAndConverts()
 		{
-			string file = Path.Combine(NewFolder(), "shot.jpg");
+			string file = Path.Combine(Temp.NewFolder(), "shot.jpg");
 			Device device = new Device();
 			device.Width = 20;
 			RenderUtil.RenderTiled(file, device, 4);

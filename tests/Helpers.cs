@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 
 namespace com.solvetix.Tests
@@ -38,6 +39,17 @@ namespace com.solvetix.Tests
 				timer.Stop();
 			}
 			return texts;
+		}
+	}
+
+	public static class Temp
+	{
+		/// <summary>A new empty folder under the system's temporary folder.</summary>
+		public static string NewFolder()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "cap" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			return dir;
 		}
 	}
 }
