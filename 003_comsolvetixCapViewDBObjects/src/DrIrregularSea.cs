@@ -722,7 +722,7 @@ namespace com.solvetix.CapView.DB.Objects
                 velVec.Z += AK * csn * sk;
                 double BK = AK * ww;
                 accVec.X += BK * cn * sk;
-                accVec.Z += BK * csn * ck;
+                accVec.Z -= BK * csn * ck;
             }
             return new Double6D(velVec, accVec);
         }
@@ -1050,8 +1050,9 @@ namespace com.solvetix.CapView.DB.Objects
             double waveNumber, waveLength;
             ArrayList list2 = new ArrayList();
             for (int i = 0; i < list.Count; i++) {
-                // The cast assumes one-directional components. With Type 3,
-                // GenerateAndGetWaveComponents returns MDWaveComps, and this cast would throw.
+                // The cast takes one-directional components. With Type 3,
+                // GenerateAndGetWaveComponents returns MDWaveComps, whose own directions the
+                // profile along the sea's direction leaves out.
                 IrregWaveComponent wc = (IrregWaveComponent)list[i];
                 double height = wc.Height * WaveHeightScaleFactor;
                 // Wave numbers are solved with the scaled height so that they match what the
