@@ -16,6 +16,12 @@ namespace com.solvetix.Tests
 	{
 		public static List<string> Close(Action action)
 		{
+			return Answer(action, form => form.Close());
+		}
+
+		/// <summary>Runs action and lets answer deal with each modal form it shows.</summary>
+		public static List<string> Answer(Action action, Action<Form> answer)
+		{
 			List<string> texts = new List<string>();
 			Timer timer = new Timer();
 			timer.Interval = 50;
@@ -28,7 +34,7 @@ namespace com.solvetix.Tests
 							if (c.Text.Length > 0)
 								texts.Add(c.Text);
 						texts.Add(form.Text);
-						form.Close();
+						answer(form);
 						return;
 					}
 			};

@@ -63,7 +63,7 @@ namespace com.solvetix.Tests
 				Assert.Contains(Rows(image, column, Color.Blue), row => Math.Abs(row - y) <= 2);
 			}
 			Assert.True(sea.IsShownOnScreen(null, 0, 400, 0, 200));
-			Assert.True(sea.IsInsideProximity(null, new Point(10, 103), 0, 400, 0, 200));
+			Assert.True(sea.IsInsideProximity(null, new Point(10, 101), 0, 400, 0, 200));
 			Assert.False(sea.IsInsideProximity(null, new Point(10, 120), 0, 400, 0, 200));
 
 			// Highlighted in red; displayed ground motion lifts it.

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using com.solvetix.CapView.Util;
 using com.solvetix.Objects;
 
 namespace com.solvetix.CapView.DB.Objects
@@ -115,13 +116,73 @@ namespace com.solvetix.CapView.DB.Objects
 		/// <summary>0 hides the water surface, 1 shows it, 2 shows the mean water line too.</summary>
 		public static int ShowWaterSurface = 1;
 		public static Color BackgroundColor = Color.White;
+		public static Color DefaultColor = Color.Black;
+		public static Color QuerySelectColor = Color.Red;
+		public static Color HighlightedColor = Color.Lime;
+
+		// Display settings; each index is one into the list of the Display Defaults dialog.
+		public static string DisplayStaticLabel = "";
+		public static string DisplayDynamicTimeLabel = "";
+		public static string DisplayDynamicLsLabel = "";
+		public static int EndReleaseDrawCode;
+		public static int EndReleaseDrawSize = 2;
+		public static int NodeDisplaySize = 10;
+		public static int ShowOnlySelectedObjectId;
+		public static int ShowNodeId;
+		public static int ShowMemberId;
+		public static int ShowNodalLoadId;
+		public static int DisplayTextSize;
+		public static int ShowMudline = 1;
+		public static int ShowBoundaryCondition = 1;
+		public static int ShowLoad = 1;
+		public static int ShowMember = 1;
+		public static int ShowNode = 1;
+		public static int PlotMode;
+		public static int ColorsGraident;
+		public static bool LabelMaxIR;
+		public static bool LabelInelastic;
+		public static bool LabelFatigue;
+		public static int DisplayCurrentDirectionSize = 10;
+		/// <summary>The reactions shown (Fx, Fy, Fz, Mx, My, Mz); null shows none.</summary>
+		public static Bool6D DisplayBoundaryReactions;
+		/// <summary>Member eccentricities are shown when members are shown by eccentricity (index 4).</summary>
+		public static bool ShowMemberEccentricities;
+		public static UnitSystem Unit = new UnitSystem(null);
 
 		/// <summary>The ground displacements shown, and the factor they are shown amplified by (0: not shown).</summary>
 		public static Double3D CurrentGroundDisplacements;
 		public static double GmAmplificationFactor;
 
-		/// <summary>Pick sensitivity in pixels for lines.</summary>
-		public static int memberAperture = 5;
+		/// <summary>Pick sensitivity in pixels for points and for lines.</summary>
+		public static int jointAperture = 10;
+		public static int memberAperture = 2;
+
+		public static int JointAperture
+		{
+			get { return jointAperture; }
+		}
+
+		public static int MemberAperture
+		{
+			get { return memberAperture; }
+		}
+
+		public static void SetDefaultShowMemberEccentricities()
+		{
+			ShowMemberEccentricities = ShowMember == 4;
+		}
+
+		/// <summary>Draws the screen anew.</summary>
+		public static void NewDraw()
+		{
+			DxDraw1.Draw();
+		}
+
+		/// <summary>Draws the screen again.</summary>
+		public static void ReDraw()
+		{
+			DxDraw1.Draw();
+		}
 
 		public static bool IsCurrentGroundDisplacementsAmplified()
 		{
