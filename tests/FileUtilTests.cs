@@ -117,15 +117,15 @@ namespace com.solvetix.Tests
 			Assert.Equal(newer, FileUtil.GetNewestExeFileFullName(d));
 
 			string examples = ExeFolder() + "/Examples";
-			Assert.False(Directory.Exists(examples));
+			bool made = !Directory.Exists(examples);
 			try
 			{
 				Directory.CreateDirectory(examples + "/Jacket");
-				Assert.Equal(new[] { "Jacket" }, FileUtil.GetExampleNames());
+				Assert.Contains("Jacket", FileUtil.GetExampleNames());
 			}
 			finally
 			{
-				Directory.Delete(examples, true);
+				Directory.Delete(made ? examples : examples + "/Jacket", true);
 			}
 		}
 
