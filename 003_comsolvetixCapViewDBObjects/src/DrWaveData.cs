@@ -57,25 +57,26 @@ namespace com.solvetix.CapView.DB.Objects
 			out double waveStartTime)
 		{
 			waveNumber = rampFactor = offset = waveStartTime = 0;
-			if (!RegularWaveUtil.ComputeAiryWave(Tolerance, Iterations, Height, Period, depth, gravity, out waveNumber, out offset))
+			double length;
+			if (!RegularWaveUtil.ComputeAiryWave(Tolerance, Iterations, Height, Period, depth, gravity, out waveNumber, out length))
 				return false;
-			double k = waveNumber, e = 0, c = 0;
-			double[] b = null;
-			for (int i = 0; i <= Iterations; i++)
+			// k from the fifth-order celerity, starting from the linear wave.
+			double k = waveNumber, c;
+			for (int i = 0; ; i++)
 			{
 				if (i == Iterations)
 					return false;
-				b = GetCoefficients(k * depth);
-				// k from the fifth-order celerity.
-				e = k * Height / 2;
-				c = Math.Sqrt(gravity / k) * (b[6] + e * e * b[7] + Math.Pow(e, 4) * b[8]);
+				double e0 = k * Height / 2;
+				double[] b0 = GetCoefficients(k * depth);
+				c = Math.Sqrt(gravity / k) * (b0[6] + e0 * e0 * b0[7] + Math.Pow(e0, 4) * b0[8]);
 				double kNew = 2 * Math.PI / (c * Period);
 				bool done = Math.Abs(kNew - k) <= Tolerance * k;
 				k = kNew;
 				if (done)
 					break;
 			}
-			b = GetCoefficients(k * depth);
+			double[] b = GetCoefficients(k * depth);
+			double e = k * Height / 2;
 			double e2 = e * e, e3 = e2 * e, e4 = e3 * e, e5 = e4 * e;
 			X[0] = e - e5 * (b[4] + b[5]) + e3 * b[1];
 			X[1] = e2 * b[0] + e4 * b[2];

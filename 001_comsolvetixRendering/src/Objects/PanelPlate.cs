@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Microsoft.DirectX;
+using com.solvetix.Rendering;
 using Microsoft.DirectX.Direct3D;
 
 namespace com.solvetix.Objects
@@ -28,11 +28,6 @@ namespace com.solvetix.Objects
 			return length > 0 ? n * (1 / length) : n;
 		}
 
-		private static Vector3 ToVector(Double3D d)
-		{
-			return new Vector3((float)d.X, (float)d.Y, (float)d.Z);
-		}
-
 		/// <summary>
 		/// Adds the kept faces of the plate as triangle fans of lit, coloured vertices.
 		/// </summary>
@@ -48,8 +43,8 @@ namespace com.solvetix.Objects
 				for (int i = 0; i < nodes.Length; i++)
 				{
 					CustomVertex.PositionNormalColored v = new CustomVertex.PositionNormalColored();
-					v.Position = ToVector(nodes[face == 0 ? i : nodes.Length - 1 - i] + normal * offset);
-					v.Normal = ToVector(normal * sign);
+					v.Position = RenderUtil.ToVector(nodes[face == 0 ? i : nodes.Length - 1 - i] + normal * offset);
+					v.Normal = RenderUtil.ToVector(normal * sign);
 					v.Color = color;
 					vertices.Add(v);
 				}
@@ -70,7 +65,7 @@ namespace com.solvetix.Objects
 			for (int i = 0; i < 4; i++)
 			{
 				CustomVertex.PositionTextured v = new CustomVertex.PositionTextured();
-				v.Position = ToVector(nodes[i]);
+				v.Position = RenderUtil.ToVector(nodes[i]);
 				v.Tu = tu[i];
 				v.Tv = tv[i];
 				vertices.Add(v);
