@@ -39,6 +39,12 @@ namespace com.solvetix.Tests
 			return new DrIrregularSea(row);
 		}
 
+		/// <summary>4 sqrt(m0) of the components.</summary>
+		static double Hs(ArrayList comps)
+		{
+			return 4 * Math.Sqrt(comps.Cast<IrregWaveComponent>().Sum(c => c.Height * c.Height / 8));
+		}
+
 		static double K(double period, double depth)
 		{
 			double k, length;
@@ -141,7 +147,7 @@ namespace com.solvetix.Tests
 			ArrayList comps = j.GenerateAndGetWaveComponents();
 			Assert.Equal(50, comps.Count);
 			Assert.Same(comps, j.WaveComps);
-			Assert.Equal(20, 4 * Math.Sqrt(comps.Cast<IrregWaveComponent>().Sum(c => c.Height * c.Height / 8)), 9);
+			Assert.Equal(20, Hs(comps), 9);
 			IrregWaveComponent tallest = comps.Cast<IrregWaveComponent>().OrderBy(c => c.Height).Last();
 			Assert.InRange(tallest.Period, 11, 13);
 			Func<ArrayList, double[]> phases = list => list.Cast<IrregWaveComponent>().Select(c => c.PhaseAngleInDeg).ToArray();
@@ -196,7 +202,7 @@ namespace com.solvetix.Tests
 			sea.CrestToHmaxMin = 0.5;
 			sea.CrestToHmaxMax = 0.7;
 			ArrayList comps = sea.GenerateAndGetWaveComponents();
-			Assert.Equal(20, 4 * Math.Sqrt(comps.Cast<IrregWaveComponent>().Sum(c => c.Height * c.Height / 8)), 9);
+			Assert.Equal(20, Hs(comps), 9);
 
 			double[] largest = LargestWave(sea.GetWaveProfilesNoTime(water, 0, 600, 0.5, 0), 0.5);
 			Assert.InRange(largest[0], 30 * 0.95, 30 * 1.05);
@@ -216,7 +222,7 @@ namespace com.solvetix.Tests
 			ArrayList comps = pm.GenerateAndGetWaveComponents(G);
 			Assert.Equal(981, comps.Count);
 			// Hs = 4 sqrt(m0) = 0.2092 U^2 / g, and the peak at f = 0.877 g / (2 pi U).
-			Assert.Equal(0.2092 * 60 * 60 / G, 4 * Math.Sqrt(comps.Cast<IrregWaveComponent>().Sum(c => c.Height * c.Height / 8)), 2);
+			Assert.Equal(0.2092 * 60 * 60 / G, Hs(comps), 2);
 			IrregWaveComponent peak = comps.Cast<IrregWaveComponent>().OrderBy(c => c.Height).Last();
 			Assert.Equal(0.877 * G / (2 * Math.PI * 60), 1 / peak.Period, 3);
 			Assert.Throws<Exception>(() => pm.GenerateAndGetWaveComponents());
