@@ -226,6 +226,11 @@ namespace com.solvetix.Tests
 			IrregWaveComponent peak = comps.Cast<IrregWaveComponent>().OrderBy(c => c.Height).Last();
 			Assert.Equal(0.877 * G / (2 * Math.PI * 60), 1 / peak.Period, 3);
 			Assert.Throws<Exception>(() => pm.GenerateAndGetWaveComponents());
+			// 0.1 to 0.3 in steps of 0.1 is 1.9999999999999998 steps: the last one stays.
+			pm.MinFrequency = 0.1;
+			pm.MaxFrequency = 0.3;
+			pm.FrequencyInc = 0.1;
+			Assert.Equal(3, pm.GenerateAndGetWaveComponents(G).Count);
 
 			DrIrregularSea user = new DrIrregularSea();
 			user.Type = 2;
@@ -246,6 +251,10 @@ namespace com.solvetix.Tests
 			Assert.Equal(1.0, second.Height, 9);
 			Assert.Equal(2 * Math.Sqrt(0.5), third.Height, 9);
 			Assert.Equal(((IrregWaveComponent)comps[0]).PhaseAngleInDeg, ((IrregWaveComponent)user.GenerateAndGetWaveComponents()[0]).PhaseAngleInDeg);
+			user.MinFrequency = 0.1;
+			user.MaxFrequency = 0.3;
+			user.FrequencyInc = 0.1;
+			Assert.Equal(3, user.GenerateAndGetWaveComponents().Count);
 			user.FrequencyInc = 0;
 			Assert.Null(user.GenerateAndGetWaveComponents());
 
@@ -261,6 +270,7 @@ namespace com.solvetix.Tests
 			DrIrregularSea sea = OneComponentSea(10, 10, 0);
 			ArrayList record = sea.GetWaveProfilesNoTime(water, 0, 10, 0.5, 0);
 			Assert.Equal(21, record.Count);
+			Assert.Equal(24, sea.GetWaveProfilesNoTime(water, 0, 2.3, 0.1, 0).Count);
 			Assert.Equal(5, (double)record[0], 9);
 			Assert.Equal(-5, (double)record[10], 9);
 			Assert.Equal(0, (double)record[5], 9);
@@ -296,6 +306,10 @@ namespace com.solvetix.Tests
 
 			Double6D exact = sea.GetCrest2TrougsProperties(water, 0, 30, 0.7);
 			Assert.Equal(new[] { 5, 17.5, -5, 12.5, -5, 22.5 }, exact.Data.Select(d => Math.Round(d, 2)));
+			sea.WaveHeightScaleFactor = 0.5;
+			exact = sea.GetCrest2TrougsProperties(water, 0, 30, 0.7);
+			Assert.Equal(new[] { 2.5, 17.5, -2.5, 12.5, -2.5, 22.5 }, exact.Data.Select(d => Math.Round(d, 2)));
+			sea.WaveHeightScaleFactor = 1;
 
 			Double2D recommended = sea.GetRecommendedStepSizeAndDuration(null);
 			Assert.Equal(new[] { 1.25, 80 }, new[] { recommended.X, recommended.Y });
@@ -307,6 +321,13 @@ namespace com.solvetix.Tests
 			step = 0.5;
 			sea.GetCrest2TrougsProperties(water, 0, 100000, ref step);
 			Assert.Equal(1, step);
+
+			// A crest late in the record (8 s of 0 to 9 s): the earlier trough, 5 s before it.
+			sea.WaveComps = new ArrayList { Screen.Comp(20, 10, 72) };
+			sampled = sea.GetWavePeakNeighours(water, 0, 9, 0.5, 0);
+			Assert.Equal(new[] { 10.0, 8, -10, 3 }, sampled.Data.Take(4).Select(d => Math.Round(d, 6)));
+			exact = sea.GetCrest2TrougsProperties(water, 0, 9, 0.5);
+			Assert.Equal(new[] { 10.0, 8, -10, 3 }, exact.Data.Take(4).Select(d => Math.Round(d, 2)));
 		}
 
 		[Fact]
@@ -364,6 +385,11 @@ namespace com.solvetix.Tests
 			Assert.Equal(3.5, sea.GetWaterDepth(water));
 			sea.Depth = 0;
 			Assert.Equal(120, sea.GetWaterDepth(water));
+			ArrayList numbers = new ArrayList(), lengths = new ArrayList();
+			double shortest;
+			Assert.True(new DrIrregularSea().SetIrregularWaveParameters(new ArrayList { Screen.Comp(10, 10, 0) }, null, water, 100, G,
+				numbers, lengths, out shortest));
+			Assert.Equal(K(10, 120), (double)numbers[0], 5);
 		}
 	}
 }

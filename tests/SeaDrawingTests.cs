@@ -72,7 +72,11 @@ namespace com.solvetix.Tests
 			Assert.Contains(Rows(Draw(Color.Red), 200, Color.Red), row => Math.Abs(row - (100 - 2 * (Surface(0, 2) + 6))) <= 2);
 			DbScreen.CurrentGroundDisplacements = null;
 
-			// Wave load off: the still water line in solid blue.
+			// Looking along the waves, where the wave cannot be traced, and with wave load off: the
+			// still water line in solid blue.
+			DbScreen.DxDraw1.ViewAngle = 90;
+			Assert.Equal(new[] { 100 }, Rows(Draw(Color.Blue), 50, Color.Blue));
+			DbScreen.DxDraw1.ViewAngle = 0;
 			DbScreen.LoadCaseEditMacro.WaveLoad = 0;
 			image = Draw(Color.Blue);
 			Assert.Equal(new[] { 100 }, Rows(image, 50, Color.Blue));

@@ -411,7 +411,7 @@ namespace com.solvetix.CapView.DB.Objects
             if (FrequencyInc <= 0 || MinFrequency <= 0 || MaxFrequency < MinFrequency) return null;
 
             ArrayList vv = new ArrayList();
-            int nn = (int)(Math.Abs(MaxFrequency - MinFrequency) / FrequencyInc) + 1;
+            int nn = (int)(Math.Abs(MaxFrequency - MinFrequency) / FrequencyInc + 1e-9) + 1;
             double f = MinFrequency;
             // The seed is local and always starts at 1, so the phases are rebuilt the same way on
             // every call for a given ISeed.
@@ -457,8 +457,9 @@ namespace com.solvetix.CapView.DB.Objects
 
         /// <summary>
         /// Returns false, without drawing anything, when wave load is off, no components exist, the
-        /// depth cannot be resolved to a positive value, or gravity is not positive. Draw then
-        /// falls back to a flat water line.
+        /// depth cannot be resolved to a positive value, or gravity is not positive; otherwise it
+        /// returns what the drawing returned, false when the wave could not be traced (seen
+        /// along its direction). Draw then falls back to a flat water line.
         /// </summary>
         public bool DrawWave(ScreenEntity se, Image image, Graphics g, DrWaveLoad waveLoad, DfWaterData waterData, 
                      double currentTime, Color color, DashStyle ds) {
@@ -481,13 +482,12 @@ namespace com.solvetix.CapView.DB.Objects
             // Type 3 components are IrregMultiDirWaveComp. All other types go to the
             // one-directional path, which casts to IrregWaveComponent.
             if (Type == 3) {
-                DrawIrregularWaveMD(waveComps, image, g, waveLoad, waterData,
+                return DrawIrregularWaveMD(waveComps, image, g, waveLoad, waterData,
                currentTime, color, ds, depth, wlev, gravity);
             } else {
-                DrawIrregularWave(waveComps, image, g, waveLoad, waterData,
+                return DrawIrregularWave(waveComps, image, g, waveLoad, waterData,
                    currentTime, color, ds, depth, wlev, gravity);
             }
-            return true;
         }
 
 
@@ -646,7 +646,7 @@ namespace com.solvetix.CapView.DB.Objects
             for (int i = 0; i < waveComps.Count; i++) {
                 IrregWaveComponent wc = (IrregWaveComponent)waveComps[i];
                 double height = wc.Height * WaveHeightScaleFactor;
-                if (!RegularWaveUtil.ComputeAiryWave(Tolerance, Iterations, height, wc.Period, Depth, gravity,
+                if (!RegularWaveUtil.ComputeAiryWave(Tolerance, Iterations, height, wc.Period, GetWaterDepth(waterData), gravity,
                     out waveNumber, out waveLength))
                     return false;
                 waveNumbers.Add(waveNumber);
@@ -1035,9 +1035,10 @@ namespace com.solvetix.CapView.DB.Objects
                 return null;
             }
             // The sample count includes both ends. For example, start 0, stop 10 and step 0.5 give
-            // 21 samples. A record with one sample or fewer returns null, so callers always get at
-            // least two points or null.
-            int size = (int)((waveprofstop - waveprofstart) / waveproftstep) + 1;
+            // 21 samples; 1e-9 of a step keeps the last sample that rounding leaves just short.
+            // A record with one sample or fewer returns null, so callers always get at least two
+            // points or null.
+            int size = (int)((waveprofstop - waveprofstart) / waveproftstep + 1e-9) + 1;
             if (size <= 1) return null;
 
             double wlev = WaterData.GetWaterSurfaceFullElevation();
@@ -1168,11 +1169,8 @@ namespace com.solvetix.CapView.DB.Objects
             int t1c = 0;
             int t2c = 0;
             bool cont1 = true, cont2 = true;
-            // The walk stops at size - nn, so it reaches the end of the record on the later side.
-            // On the earlier side it covers only min(nn, size - nn - 1) steps. With a crest near
-            // the end of the record, the earlier trough search is cut short. For example, with
-            // size = 10 and nn = 8, only j = 1 is tried.
-            for (j = 1; j < size - nn; j ++ ) {
+            // The walk goes on until both sides have turned or both ends of the record are reached.
+            for (j = 1; j < size; j ++ ) {
                 t1c = nn - j;
                 t2c = nn + j;
                 if( t1c >= 0) {
@@ -1264,19 +1262,19 @@ namespace com.solvetix.CapView.DB.Objects
             }
 
             //Solve for the exact crest values
-            result = GetExactCrestTimeElev(list, distance, list2, results.Data[1], results.Data[0], waveproftstep);
+            result = GetExactCrestTimeElev(list, distance, list2, results.Data[1], results.Data[0] / WaveHeightScaleFactor, waveproftstep);
             results.Data[1] = result.X;
-            results.Data[0] = result.Y;
+            results.Data[0] = result.Y * WaveHeightScaleFactor;
 
             //Solve for the exact exact troughs 1 values
-            result = GetExactTroughTimeElev(list, distance, list2, results.Data[3], results.Data[2], waveproftstep);
+            result = GetExactTroughTimeElev(list, distance, list2, results.Data[3], results.Data[2] / WaveHeightScaleFactor, waveproftstep);
             results.Data[3] = result.X;
-            results.Data[2] = result.Y;
+            results.Data[2] = result.Y * WaveHeightScaleFactor;
 
             //Solve for the exact exact troughs 2 values
-            result = GetExactTroughTimeElev(list, distance, list2, results.Data[5], results.Data[4], waveproftstep);
+            result = GetExactTroughTimeElev(list, distance, list2, results.Data[5], results.Data[4] / WaveHeightScaleFactor, waveproftstep);
             results.Data[5] = result.X;
-            results.Data[4] = result.Y;
+            results.Data[4] = result.Y * WaveHeightScaleFactor;
         }
 
         private Double2D GetExactCrestTimeElev(ArrayList waveComps, double distance, ArrayList waveNumbers,

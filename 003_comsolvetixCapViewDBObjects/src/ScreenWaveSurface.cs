@@ -91,7 +91,7 @@ namespace com.solvetix.CapView.DB.Objects
 			double gravity, int iSeed)
 		{
 			if (df <= 0 || fmin <= 0 || fmax < fmin) return null;
-			int count = (int)((fmax - fmin) / df) + 1;
+			int count = (int)((fmax - fmin) / df + 1e-9) + 1;
 			return GetComponents(f => 0.0081 * gravity * gravity * Math.Pow(2 * Math.PI, -4) * Math.Pow(f, -5)
 				* Math.Exp(-0.74 * Math.Pow(gravity / (2 * Math.PI * windVelocity * f), 4)), fmin, df, count, iSeed);
 		}
