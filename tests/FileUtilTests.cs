@@ -261,6 +261,7 @@ namespace com.solvetix.Tests
 			Assert.Equal(new ArrayList { "1", "2", "3", "4", "5", "6", "8" }, FileUtil.ReadStringsInOneArray(f));
 			Assert.Equal(new ArrayList { "1 2 3 4", "5 6 ", "8" }, FileUtil.ReadAllLinesWithoutComments(f));
 			Assert.Equal(4, FileUtil.Read(f).Count);
+			new FileStream(f, FileMode.Open, FileAccess.Write, FileShare.None).Close();
 			ArrayList cut = FileUtil.Read(f, 2);
 			Assert.Equal(3, cut.Count);
 			Assert.Equal(new[] { "1", "2" }, cut[0]);
@@ -374,10 +375,11 @@ namespace com.solvetix.Tests
 			Assert.False(FileUtil.IsFileLaterThanNow(d + "/none"));
 
 			string late = d + "/late";
-			new Thread(() => { Thread.Sleep(1500); File.WriteAllText(late, ""); }).Start();
-			Assert.True(FileUtil.WaitUntilFileAppear(late, 5));
-			new Thread(() => { Thread.Sleep(1500); File.Delete(late); }).Start();
-			Assert.True(FileUtil.WaitUntilFileDisappear(late, 5));
+			// Made, then deleted, within the last second of the wait.
+			new Thread(() => { Thread.Sleep(300); File.WriteAllText(late, ""); }).Start();
+			Assert.True(FileUtil.WaitUntilFileAppear(late, 1));
+			new Thread(() => { Thread.Sleep(300); File.Delete(late); }).Start();
+			Assert.True(FileUtil.WaitUntilFileDisappear(late, 1));
 			Assert.False(FileUtil.WaitUntilFileAppear(late, 1));
 			Assert.StartsWith("Time:" + DateTime.Now.ToShortTimeString().Substring(0, 1), FileUtil.GetCurrentTime());
 		}

@@ -103,9 +103,10 @@ namespace com.solvetix.Tests
 			Assert.Equal(new Vector3(-100, -100, -10), verts[2].Position);
 			Assert.Equal(1f, verts[2].Normal.Z);
 
+			// 50 per cent transparent: alpha 127, as textured panels take it.
 			sea.CreateBuffer(device, 50);
 			Assert.Same(vb, sea.vertexBuffer);
-			Assert.Equal(Color.FromArgb(50, Color.Red).ToArgb(), verts[0].Color);
+			Assert.Equal(Color.FromArgb(127, Color.Red).ToArgb(), verts[0].Color);
 
 			// Both faces now: eight vertices need a new buffer.
 			sea.CreatePanels(2, Color.Red.ToArgb(), null, 50, 0);

@@ -285,12 +285,11 @@ namespace com.solvetix.Rendering
 						{
 							verts[k].Position = dev.Position;
 							verts[k].Normal = dev.Normal;
-							// Alpha in (0, 100] is used directly as the byte alpha, not converted
-							// through GetAlpah.
+							// A transparency in (0, 100] per cent gives the colour its alpha.
 							if(alpha <= 0 || alpha > 100)
 								verts[k].Color = dev.Color;
 							else
-								verts[k].Color = Color.FromArgb((byte)alpha, Color.FromArgb(dev.Color)).ToArgb();
+								verts[k].Color = GetColorInt(dev.Color, alpha);
 							k++;
 						}
 					}

@@ -910,8 +910,8 @@ namespace com.solvetix.UtilG
 		{
 			if ( !File.Exists ( fileName ) )
 				return null;
-			// This reader is never closed here, so the file stays open until it is collected.
-			return ReadLinesEachInStrings(new StreamReader(fileName), 0);
+			using ( StreamReader inpFile = new StreamReader(fileName) )
+				return ReadLinesEachInStrings(inpFile, 0);
 		}
 
 		/// <summary>
@@ -1293,9 +1293,7 @@ namespace com.solvetix.UtilG
 				exists = File.Exists( fileNameSts );
 				count ++;
 			}
-			// Returns false only when the whole wait passed; the file appearing on the last check
-			// still reports false.
-			return count < maxSec;
+			return exists;
 		}
 
 		public static bool WaitUntilFileDisappear ( string fileNameSts, int maxSec )
@@ -1312,7 +1310,7 @@ namespace com.solvetix.UtilG
 				exists = File.Exists( fileNameSts );
 				count ++;
 			}
-			return count < maxSec;
+			return !exists;
 		}
 
 		public static bool CreateEmptyFileIfNotExist ( string fullName)
