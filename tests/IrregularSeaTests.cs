@@ -234,7 +234,7 @@ namespace com.solvetix.Tests
 
 			DrIrregularSea user = new DrIrregularSea();
 			user.Type = 2;
-			foreach (double[] p in new[] { new[] { 0.05, 0.0 }, new[] { 0.1, 10.0 }, new[] { 0.2, 0.0 } })
+			foreach (double[] p in new[] { new[] { 0.05, 0.0 }, new[] { 0.1, 10.0 }, new[] { 0.2, 0.0 }, new[] { 0.3, 1.0 } })
 			{
 				IrregWaveSpectra s = new IrregWaveSpectra();
 				s.Frequency = p[0];
@@ -254,7 +254,10 @@ namespace com.solvetix.Tests
 			user.MinFrequency = 0.1;
 			user.MaxFrequency = 0.3;
 			user.FrequencyInc = 0.1;
-			Assert.Equal(3, user.GenerateAndGetWaveComponents().Count);
+			comps = user.GenerateAndGetWaveComponents();
+			Assert.Equal(3, comps.Count);
+			// The last frequency is 0.30000000000000004, the table's last point by round-off.
+			Assert.Equal(2 * Math.Sqrt(2 * 1.0 * 0.1), ((IrregWaveComponent)comps[2]).Height, 9);
 			user.FrequencyInc = 0;
 			Assert.Null(user.GenerateAndGetWaveComponents());
 

@@ -136,11 +136,14 @@ namespace com.solvetix.CapView.Objects
 
 		/// <summary>
 		/// The height 2 sqrt(2 S(f) df) of the component at f, with S interpolated linearly in the
-		/// table (sorted by frequency) and 0 outside it.
+		/// table (sorted by frequency) and 0 outside it. A frequency within round-off of the table's
+		/// first or last point, such as 0.1 + 0.1 + 0.1 against 0.3, takes that point's density.
 		/// </summary>
 		public static double GetWaveHeight(ArrayList spectra, double f, double df)
 		{
 			double s = 0;
+			foreach (IrregWaveSpectra end in spectra.Count > 0 ? new[] { spectra[0], spectra[spectra.Count - 1] } : new object[0])
+				if (Math.Abs(f - end.Frequency) <= 1e-9 * Math.Abs(end.Frequency)) f = end.Frequency;
 			for (int i = 1; i < spectra.Count; i++)
 			{
 				IrregWaveSpectra p0 = (IrregWaveSpectra)spectra[i - 1], p1 = (IrregWaveSpectra)spectra[i];
