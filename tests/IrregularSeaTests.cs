@@ -316,6 +316,9 @@ namespace com.solvetix.Tests
 
 			Double2D recommended = sea.GetRecommendedStepSizeAndDuration(null);
 			Assert.Equal(new[] { 1.25, 80 }, new[] { recommended.X, recommended.Y });
+			var texts = Boxes.Close(() => recommended = new DrIrregularSea().GetRecommendedStepSizeAndDuration(water));
+			Assert.Equal(new[] { "OK", "" }, texts);
+			Assert.Equal(0, recommended.Y);
 			double step = 5;
 			exact = sea.GetCrest2TrougsProperties(water, -3, -5, ref step);
 			Assert.Equal(1.25, step);

@@ -600,7 +600,7 @@ namespace com.solvetix.CapView.DB.Objects
             Point pt0 = new Point((int)windowPt.X, (int)windowPt.Y);
             Point ptLast = pt0;
             Point ptFast = new Point((int)windowPt1.X, (int)windowPt1.Y);
-            Pen p = new Pen(new SolidBrush(color), 1);
+            Pen p = new Pen(color, 1);
             p.DashStyle = ds;
             while (ptFast.X > 0 && ptFast.X < image.Size.Width) {
                 if (ptLast.X == ptFast.X && ptLast.Y == ptFast.Y) break;
@@ -632,6 +632,7 @@ namespace com.solvetix.CapView.DB.Objects
                         isRegWave, velocity1);
             }
 
+            p.Dispose();
             return true;
         }
 
@@ -812,7 +813,7 @@ namespace com.solvetix.CapView.DB.Objects
             Point pt0 = new Point((int)windowPt.X, (int)windowPt.Y);
             Point ptLast = pt0;
             Point ptFast = new Point((int)windowPt1.X, (int)windowPt1.Y);
-            Pen p = new Pen(new SolidBrush(color), 1);
+            Pen p = new Pen(color, 1);
             p.DashStyle = ds;
             // The loop stops when the next point is off the image or repeats the previous pixel.
             // The repeat check prevents an endless loop when the projection stops advancing.
@@ -845,6 +846,7 @@ namespace com.solvetix.CapView.DB.Objects
                         isRegWave, velocity1);
             }
 
+            p.Dispose();
             return true;
         }
 
@@ -1552,9 +1554,13 @@ namespace com.solvetix.CapView.DB.Objects
                 waterData = DbScreen.LoadCaseWaterData;
             }
             double gravity = waterData.Gravity;
-            // This is not checked for null. If no components can be produced for the current Type,
-            // list.Count on the next lines throws.
+            // If no components can be produced for the current Type, a box says so and the result
+            // is that of an empty list: no limit on the step (double.MaxValue / 8) and no duration.
             ArrayList list = GenerateAndGetWaveComponents(gravity);
+            if (list == null) {
+                MessageBox.Show("No wave component is specified.");
+                list = new ArrayList();
+            }
             Double2D timeInterval = IrregWaveComponent.GetMaxAndMinPeriods(list);
             return new Double2D(timeInterval.Y / 8, timeInterval.X * list.Count * 8);
         }

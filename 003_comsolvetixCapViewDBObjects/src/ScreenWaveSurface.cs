@@ -209,6 +209,7 @@ namespace com.solvetix.CapView.DB.Objects
 			Pen pen = new Pen(color, 1);
 			pen.DashStyle = ds;
 			g.DrawLine(pen, 0, (float)(p0.Y - slope * p0.X), image.Width, (float)(p0.Y + slope * (image.Width - p0.X)));
+			pen.Dispose();
 		}
 	}
 }
