@@ -285,6 +285,7 @@ namespace com.solvetix.Tests
 			Assert.Null(none);
 			Assert.Contains("OK", texts);
 			Assert.Null(FileUtil.GetDataFromNodeDofFile(d + "/none", 1));
+			Assert.Null(FileUtil.GetDataFromNodeDofFile(Write(d, "comments.txt", "// node dof\n"), 1));
 		}
 
 		[Fact]

@@ -1380,6 +1380,11 @@ namespace com.solvetix.UtilG
 				return null;
 			string[]
 				data = inpFile.GetNextLineDataInArray();
+			if ( data == null )
+			{
+				inpFile.CloseFile();
+				return null;
+			}
 			int
 				noOfCoumns = data.Length;
 			if ( noOfCoumns < noOfCoumnsMin )
@@ -1392,23 +1397,29 @@ namespace com.solvetix.UtilG
 			// start at column 3.
 			int
 				noOfAttributes = noOfCoumns - 3;
-			while ( data != null )
+			try
 			{
-				// Later lines shorter than the first are skipped; extra columns are ignored; a
-				// repeated key throws from SortedList.Add.
-				if ( data.Length >= noOfCoumns )
+				while ( data != null )
 				{
-					string
-						key = data[0] + "-" + data[1];
-					double[]
-						attributes = new double[noOfAttributes];
-					for ( int i=0; i<noOfAttributes; i++)
-						attributes[i] = double.Parse ( data[i+3] );
-					table.Add ( key, attributes);
+					// Later lines shorter than the first are skipped; extra columns are ignored; a
+					// repeated key throws from SortedList.Add, after the file is closed.
+					if ( data.Length >= noOfCoumns )
+					{
+						string
+							key = data[0] + "-" + data[1];
+						double[]
+							attributes = new double[noOfAttributes];
+						for ( int i=0; i<noOfAttributes; i++)
+							attributes[i] = double.Parse ( data[i+3] );
+						table.Add ( key, attributes);
+					}
+					data = inpFile.GetNextLineDataInArray();
 				}
-				data = inpFile.GetNextLineDataInArray();
 			}
-			inpFile.CloseFile();
+			finally
+			{
+				inpFile.CloseFile();
+			}
 			return table;
 		}
 
