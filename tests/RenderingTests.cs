@@ -147,6 +147,13 @@ namespace com.solvetix.Tests
 			sea.CreateBuffer(device, 40);
 			sea.SetDuringRendering(device);
 			Assert.Equal(153, ((DrawCall)device.DrawCalls[1]).Texture.Bitmap.GetPixel(0, 0).A);
+
+			// No image to load: the textured vertices are drawn in their own format, with no texture.
+			sea = Seafloor(Temp.NewFolder(), Constants._TEXT_TEXTURE, 0);
+			sea.CreateBuffer(device, 40);
+			sea.SetDuringRendering(device);
+			Assert.Equal(CustomVertex.PositionTextured.Format, ((DrawCall)device.DrawCalls[2]).Format);
+			Assert.Null(((DrawCall)device.DrawCalls[2]).Texture);
 		}
 
 		[Fact]

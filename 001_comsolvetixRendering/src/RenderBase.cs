@@ -152,6 +152,7 @@ namespace com.solvetix.Rendering
 					if(texture != null)
 						texture.Dispose();
 					texture = Texture.FromBitmap(d3dDevice, bm, Usage.None, Pool.Managed);
+					bm.Dispose();
 					TexturedType = type;
 				}
 			}
@@ -366,12 +367,14 @@ namespace com.solvetix.Rendering
 			bool bLighting = device.RenderState.Lighting;
 			device.RenderState.Lighting = lighting;
 
-			if(TexturedType == Constants._TEXT_TEXTURE)
+			// The format follows the vertices the buffer holds, so a part whose texture failed to
+			// load (TexturedType dropped to none) draws its textured vertices without a texture.
+			if(vbType == typeof(CustomVertex.PositionTextured))
 			{
 				device.VertexFormat = CustomVertex.PositionTextured.Format;
 				device.SetTexture(0, texture);
 			}
-			else if(TexturedType == Constants._TEXT_COLORED)
+			else if(vbType == typeof(CustomVertex.PositionColoredTextured))
 			{
 				device.VertexFormat = CustomVertex.PositionColoredTextured.Format;
 				device.SetTexture(0, texture);

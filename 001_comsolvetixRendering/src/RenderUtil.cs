@@ -17,8 +17,14 @@ namespace com.solvetix.Rendering
 		public static void RenderTiled(String fileName, Microsoft.DirectX.Direct3D.Device pDev, int numTiles)
 		{
 			Surface pSurf = pDev.GetBackBuffer(0, 0, BackBufferType.Mono);
-			SurfaceLoader.Save(fileName, ImageFileFormat.Jpg, pSurf);
-			pSurf.Dispose();
+			try
+			{
+				SurfaceLoader.Save(fileName, ImageFileFormat.Jpg, pSurf);
+			}
+			finally
+			{
+				pSurf.Dispose();
+			}
 		}
 
 		public static Vector3 GetCenter(Double6D d6)

@@ -1,5 +1,5 @@
 // Stand-in for the Managed DirectX resources, which are Windows-only: a vertex buffer is one array
-// of vertices, a texture and a surface each keep a bitmap.
+// of vertices, a texture keeps a copy of its bitmap and a surface keeps a bitmap.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -47,7 +47,7 @@ namespace Microsoft.DirectX.Direct3D
 
 		public static Texture FromBitmap(Device device, Bitmap bitmap, Usage usage, Pool pool)
 		{
-			return new Texture(bitmap);
+			return new Texture(new Bitmap(bitmap));
 		}
 
 		public void Dispose()
