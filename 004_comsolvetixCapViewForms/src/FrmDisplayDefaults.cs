@@ -1783,9 +1783,11 @@ namespace com.solvetix.CapView.Forms
 
 		private void txtCurrentPointerSize_Leave(object sender, System.EventArgs e)
 		{
-			// If the text does not parse, TryParse sets the size to 0 through the out argument;
-			// for example "abc" gives 0. This handler does not redraw.
-			Int32.TryParse(txtCurrentPointerSize.Text, out DbScreen.DisplayCurrentDirectionSize);
+			// Text that does not parse, such as "abc", keeps the stored size. This handler does not
+			// redraw.
+			int size;
+			if (Int32.TryParse(txtCurrentPointerSize.Text, out size))
+				DbScreen.DisplayCurrentDirectionSize = size;
 		}
 
 		private void cmbEndRelaseDisplay_SelectedIndexChanged(object sender, EventArgs e)
